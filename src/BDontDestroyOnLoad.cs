@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class BDontDestroyOnLoad : MonoBehaviour
+{
+	private void Start()
+	{
+		DontDestroyOnLoad(gameObject);
+	}
+}

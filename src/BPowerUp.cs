@@ -1,0 +1,98 @@
+using UnityEngine;
+using System.Collections;
+using System.Collections.Generic;
+
+public class BPowerUp : MonoBehaviour
+{
+	private void OnTriggerEnter(Collider objCollider)
+	{
+		if(objCollider.gameObject.name == "Player")
+		{
+			switch(gameObject.name.Replace("(Clone)", string.Empty))
+			{
+			case "Shield": //Shield
+				StartCoroutine(ShieldDuration(CGameManager.Instance.Variables.PowerUpStatistics.ShieldDuration));
+				break;
+				
+			case "Time": //Time
+				StartCoroutine(TimeDuration(CGameManager.Instance.Variables.PowerUpStatistics.TimeDuration));
+				break;
+				
+			case "Magnet": //Magnet
+				StartCoroutine(MagnetDuration(CGameManager.Instance.Variables.PowerUpStatistics.MagnetDuration));
+				break;
+			}
+		}
+	}
+	
+	public IEnumerator ShieldDuration(int intSeconds)
+	{	
+		//Turn off colliders
+		foreach(GameObject objObstacle in GameObject.FindGameObjectsWithTag("Obstacle"))
+		{
+			if(objObstacle.GetComponent<BoxCollider>())
+				objObstacle.GetComponent<BoxCollider>().enabled = false;
+			else
+				Debug.Log(objObstacle.name + " does not have a BoxCollider");
+		}
+		
+		CGameManager.Instance.Variables.PowerUpStatistics.HasShield = true;	
+		Camera.main.GetComponent<GlowEffect>().enabled = true;
+		Camera.main.GetComponent<GlowEffect>().glowTint = new Color32(0, 255, 0, 0);
+		
+		StartCoroutine(FlashGlowEffect(intSeconds - 2));
+		yield return new WaitForSeconds(intSeconds);
+		
+		//Turn on colliders
+		foreach(GameObject objObstacle in GameObject.FindGameObjectsWithTag("Obstacle"))
+		{
+			if(objObstacle.GetComponent<BoxCollider>())
+				objObstacle.GetComponent<BoxCollider>().enabled = true;
+			else
+				Debug.Log(objObstacle.name + " does not have a BoxCollider");
+		}
+		
+		Camera.main.GetComponent<GlowEffect>().enabled = false;
+		CGameManager.Instance.Variables.PowerUpStatistics.HasShield = false;
+		Destroy(gameObject);
+	}
+	
+	private IEnumerator MagnetDuration(int intSeconds)
+	{
+		CGameManager.Instance.Variables.PowerUpStatistics.HasMagnet = true;
+		Camera.main.GetComponent<GlowEffect>().enabled = true;
+		Camera.main.GetComponent<GlowEffect>().glowTint = new Color32(255, 0, 0, 0);
+		
+		StartCoroutine(FlashGlowEffect(intSeconds - 2));
+		yield return new WaitForSeconds(intSeconds);
+		
+		Camera.main.GetComponent<GlowEffect>().enabled = false;
+		CGameManager.Instance.Variables.PowerUpStatistics.HasMagnet = false;
+		Destroy(gameObject);
+	}
+	
+	private IEnumerator TimeDuration(int intSeconds)
+	{
+		CGameManager.Instance.Variables.PowerUpStatistics.HasTime = true;
+		Camera.main.GetComponent<GlowEffect>().enabled = true;
+		Camera.main.GetComponent<GlowEffect>().glowTint = new Color32(0, 0, 255, 0);
+		
+		StartCoroutine(FlashGlowEffect(intSeconds - 2));
+		yield return new WaitForSeconds(intSeconds);
+		
+		Camera.main.GetComponent<GlowEffect>().enabled = false;
+		CGameManager.Instance.Variables.PowerUpStatistics.HasTime = false;
+		Destroy(gameObject);
+	}
+	
+	private IEnumerator FlashGlowEffect(int intSeconds)
+	{
+		yield return new WaitForSeconds(intSeconds);
+		
+		for(int i=0; i<8; i++)
+		{	
+			yield return new WaitForSeconds(0.25f);
+			Camera.main.GetComponent<GlowEffect>().enabled = !Camera.main.GetComponent<GlowEffect>().enabled;
+		}
+	}
+}
