@@ -39,6 +39,9 @@ public class BDemoEndCollision : MonoBehaviour
         }
 
         CGameManager.Instance.Variables.LevelState = CGameManager.CGameVariables.ELevelState.Ended;
+        CGameManager.Instance.Variables.LevelStatistics.Time = (int)Time.timeSinceLevelLoad;
+        CGameManager.Instance.Variables.LevelStatistics.Distance = (int)transform.position.z;
+        CGameManager.Instance.Variables.LevelStatistics.Score = CGameManager.Instance.Variables.LevelStatistics.Distance + CGameManager.Instance.Variables.LevelStatistics.LightsCollected;
         yield return new WaitForSeconds(3.0f);
         CGameManager.Instance.Variables.PowerUpStatistics.HasShield = false;
         CGameManager.Instance.Variables.PowerUpStatistics.HasMagnet = false;

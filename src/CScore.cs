@@ -1,0 +1,5 @@
+public class CScore
+{
+	public int Score;
+	public string Player;
+}

@@ -1,0 +1,8 @@
+public enum EAudio
+{
+	TitleScene,
+	LevelScene,
+	Play,
+	Collision,
+	Collectible
+}
