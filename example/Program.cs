@@ -96,7 +96,7 @@ public static class CLightRun
 		Debug.Lines.Clear();
 		Line(strScreen, "texts", UnityEngine.Object.FindObjectsOfType<Text>().Select(objText => objText.name + " \"" + objText.text + "\""));
 		Line(strScreen, "buttons", ShownButtons());
-		Line(strScreen, "images", UnityEngine.Object.FindObjectsOfType<Image>().Select(objImage => objImage.name + " " + objImage.color));
+		Line(strScreen, "images", UnityEngine.Object.FindObjectsOfType<Image>().Where(objImage => Shown(objImage.gameObject)).Select(objImage => objImage.name + " " + objImage.color));
 		Line(strScreen, "canvases on", UnityEngine.Object.FindObjectsOfType<Canvas>().Where(objCanvas => objCanvas.enabled).Select(objCanvas => objCanvas.name));
 		Line(strScreen, "labels", GUI.Labels.Select(strLabel => string.Join(" | ", strLabel.Split('\n').Select(strPart => strPart.Trim()).Where(strPart => strPart != ""))).Where(strLabel => strLabel != ""));
 		foreach (AudioSource objAudio in UnityEngine.Object.FindObjectsOfType<AudioSource>())
@@ -116,6 +116,8 @@ public static class CLightRun
 			GlowEffect objGlow = Camera.main.GetComponent<GlowEffect>();
 			strScreen.Append(string.Format(CultureInfo.InvariantCulture, "player: lane x {0}, z {1:0.0}{2}; fog {3:0.0} to {4:0.0}; glow {5}; motion blur {6}\n", objPlayer.transform.position.x, objPlayer.transform.position.z, Running(objPlayer) ? "" : ", crashed",
 				RenderSettings.fogStartDistance, RenderSettings.fogEndDistance, objGlow.enabled ? "on " + objGlow.glowTint : "off", Camera.main.GetComponent<MotionBlur>().enabled ? "on" : "off"));
+			Line(strScreen, "ahead", UnityEngine.Object.FindObjectsOfType<Collider>().Where(objCollider => objCollider.transform.position.z > objPlayer.transform.position.z && objCollider.transform.position.z < objPlayer.transform.position.z + 100)
+				.OrderBy(objCollider => objCollider.transform.position.z).Select(objCollider => string.Format(CultureInfo.InvariantCulture, "{0} x {1} z {2:0}", objCollider.name, objCollider.transform.position.x, objCollider.transform.position.z)));
 		}
 		return strScreen.ToString();
 	}
