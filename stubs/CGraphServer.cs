@@ -37,6 +37,7 @@ public class CGraphServer
 			objFields.Add(HttpUtility.ParseQueryString(new StreamReader(objContext.Request.InputStream).ReadToEnd()));
 		string strPath = objContext.Request.Url.AbsolutePath, strUser = objFields["access_token"];
 		object objAnswer = null;
+		byte[] objBody;
 		int intScore;
 		lock (m_objScores)
 		{
@@ -58,11 +59,10 @@ public class CGraphServer
 			}
 			else if (strPath == "/me/feed")
 				objAnswer = new { data = m_objPosts.Where(objPost => objPost["from"] == strUser) };
+			//Serialised while locked: the answers are queries over the stored scores and posts
+			objBody = Encoding.UTF8.GetBytes(JsonSerializer.Serialize(objAnswer ?? new { error = new { message = "Unsupported request: " + objContext.Request.HttpMethod + " " + strPath + (string.IsNullOrEmpty(strUser) ? " without an access token" : ""), type = "GraphMethodException", code = 100 } }));
 		}
 		objContext.Response.StatusCode = objAnswer == null ? 400 : 200;
-		if (objAnswer == null)
-			objAnswer = new { error = new { message = "Unsupported request: " + objContext.Request.HttpMethod + " " + strPath + (string.IsNullOrEmpty(strUser) ? " without an access token" : ""), type = "GraphMethodException", code = 100 } };
-		byte[] objBody = Encoding.UTF8.GetBytes(JsonSerializer.Serialize(objAnswer));
 		objContext.Response.ContentType = "application/json";
 		objContext.Response.OutputStream.Write(objBody, 0, objBody.Length);
 		objContext.Response.Close();
