@@ -4,10 +4,13 @@ using System.Collections.Generic;
 
 public class BPowerUp : MonoBehaviour
 {
+	private string m_strRunning; //The power-up collected here, until its duration ends
+	
 	private void OnTriggerEnter(Collider objCollider)
 	{
 		if(objCollider.gameObject.name == "Player")
 		{
+			m_strRunning = gameObject.name.Replace("(Clone)", string.Empty);
 			switch(gameObject.name.Replace("(Clone)", string.Empty))
 			{
 			case "Shield": //Shield
@@ -42,18 +45,19 @@ public class BPowerUp : MonoBehaviour
 		
 		StartCoroutine(FlashGlowEffect(intSeconds - 2));
 		yield return new WaitForSeconds(intSeconds);
+		m_strRunning = null;
 		
-		//Turn on colliders
+		//Turn on colliders, unless another shield still runs
 		foreach(GameObject objObstacle in GameObject.FindGameObjectsWithTag("Obstacle"))
 		{
 			if(objObstacle.GetComponent<BoxCollider>())
-				objObstacle.GetComponent<BoxCollider>().enabled = true;
+				objObstacle.GetComponent<BoxCollider>().enabled = !IsRunning("Shield");
 			else
 				Debug.Log(objObstacle.name + " does not have a BoxCollider");
 		}
 		
-		Camera.main.GetComponent<GlowEffect>().enabled = false;
-		CGameManager.Instance.Variables.PowerUpStatistics.HasShield = false;
+		Camera.main.GetComponent<GlowEffect>().enabled = IsRunning(null);
+		CGameManager.Instance.Variables.PowerUpStatistics.HasShield = IsRunning("Shield");
 		Destroy(gameObject);
 	}
 	
@@ -65,9 +69,10 @@ public class BPowerUp : MonoBehaviour
 		
 		StartCoroutine(FlashGlowEffect(intSeconds - 2));
 		yield return new WaitForSeconds(intSeconds);
+		m_strRunning = null;
 		
-		Camera.main.GetComponent<GlowEffect>().enabled = false;
-		CGameManager.Instance.Variables.PowerUpStatistics.HasMagnet = false;
+		Camera.main.GetComponent<GlowEffect>().enabled = IsRunning(null);
+		CGameManager.Instance.Variables.PowerUpStatistics.HasMagnet = IsRunning("Magnet");
 		Destroy(gameObject);
 	}
 	
@@ -79,9 +84,10 @@ public class BPowerUp : MonoBehaviour
 		
 		StartCoroutine(FlashGlowEffect(intSeconds - 2));
 		yield return new WaitForSeconds(intSeconds);
+		m_strRunning = null;
 		
-		Camera.main.GetComponent<GlowEffect>().enabled = false;
-		CGameManager.Instance.Variables.PowerUpStatistics.HasTime = false;
+		Camera.main.GetComponent<GlowEffect>().enabled = IsRunning(null);
+		CGameManager.Instance.Variables.PowerUpStatistics.HasTime = IsRunning("Time");
 		Destroy(gameObject);
 	}
 	
@@ -94,5 +100,16 @@ public class BPowerUp : MonoBehaviour
 			yield return new WaitForSeconds(0.25f);
 			Camera.main.GetComponent<GlowEffect>().enabled = !Camera.main.GetComponent<GlowEffect>().enabled;
 		}
+	}
+	
+	//Whether another power-up collected of this name (of any name for null) still runs
+	private bool IsRunning(string strPowerUp)
+	{
+		foreach(BPowerUp clsPowerUp in FindObjectsOfType<BPowerUp>())
+		{
+			if(clsPowerUp.m_strRunning != null && (strPowerUp == null || clsPowerUp.m_strRunning == strPowerUp))
+				return true;
+		}
+		return false;
 	}
 }

@@ -117,6 +117,26 @@ public class RunTests : CGameTest
 		}
 	}
 
+	[Fact]
+	public void APowerUpEndingLeavesThoseCollectedAfterItRunning()
+	{
+		Frames(5.1f);
+		GameObject[] objPowerUps = Find<BPowerUps>("PowerUps").PowerUps;
+		Object.Instantiate(objPowerUps[0], Player.position, Quaternion.identity);
+		Frames(5);
+		Object.Instantiate(objPowerUps[0], Player.position, Quaternion.identity);
+		Object.Instantiate(objPowerUps[2], Player.position, Quaternion.identity);
+		Frames(4.8f);
+		GameObject objLedge = Obstacle("Ledge1A");
+		Frames(0.5f);
+		Assert.Equal(new[] { true, false, true }, Flags());
+		Assert.True(Camera.main.GetComponent<GlowEffect>().enabled);
+		Assert.False(objLedge.GetComponent<BoxCollider>().enabled);
+		Frames(5);
+		Assert.Equal(new[] { false, false, false }, Flags());
+		Assert.False(Camera.main.GetComponent<GlowEffect>().enabled);
+	}
+
 	private static bool[] Flags()
 	{
 		return new[] { Variables.PowerUpStatistics.HasShield, Variables.PowerUpStatistics.HasTime, Variables.PowerUpStatistics.HasMagnet };
