@@ -11,7 +11,7 @@ public class BPowerUp : MonoBehaviour
 		if(objCollider.gameObject.name == "Player")
 		{
 			m_strRunning = gameObject.name.Replace("(Clone)", string.Empty);
-			switch(gameObject.name.Replace("(Clone)", string.Empty))
+			switch(m_strRunning)
 			{
 			case "Shield": //Shield
 				StartCoroutine(ShieldDuration(CGameManager.Instance.Variables.PowerUpStatistics.ShieldDuration));
@@ -46,18 +46,19 @@ public class BPowerUp : MonoBehaviour
 		StartCoroutine(FlashGlowEffect(intSeconds - 2));
 		yield return new WaitForSeconds(intSeconds);
 		m_strRunning = null;
+		bool blnShieldRuns = IsRunning("Shield");
 		
 		//Turn on colliders, unless another shield still runs
 		foreach(GameObject objObstacle in GameObject.FindGameObjectsWithTag("Obstacle"))
 		{
 			if(objObstacle.GetComponent<BoxCollider>())
-				objObstacle.GetComponent<BoxCollider>().enabled = !IsRunning("Shield");
+				objObstacle.GetComponent<BoxCollider>().enabled = !blnShieldRuns;
 			else
 				Debug.Log(objObstacle.name + " does not have a BoxCollider");
 		}
 		
 		Camera.main.GetComponent<GlowEffect>().enabled = IsRunning(null);
-		CGameManager.Instance.Variables.PowerUpStatistics.HasShield = IsRunning("Shield");
+		CGameManager.Instance.Variables.PowerUpStatistics.HasShield = blnShieldRuns;
 		Destroy(gameObject);
 	}
 	
