@@ -16,6 +16,6 @@ public class BRandomTile : MonoBehaviour
 		
 		//Rotate
 		if(Rotate)
-			transform.Rotate(Vector3.up * 90 * (float)intRandomRotate);
+			transform.Rotate(Vector3.up * 90 * intRandomRotate);
 	}
 }
