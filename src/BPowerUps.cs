@@ -10,7 +10,7 @@ public class BPowerUps : MonoBehaviour
 		int intRandomPowerUp = Random.Range(0, PowerUps.Length);
 		
 		transform.position = new Vector3(intRandomSpawn * 5, transform.position.y, transform.position.z);
-		GameObject objPowerUp = (GameObject)Instantiate(PowerUps[intRandomPowerUp], transform.position, Quaternion.identity);
+		Instantiate(PowerUps[intRandomPowerUp], transform.position, Quaternion.identity);
 	}
 	
 	private void Update()
@@ -23,7 +23,7 @@ public class BPowerUps : MonoBehaviour
 			int intRandomSpawn = Random.Range(-1, 2);
 			int intRandomPowerUp = Random.Range(0, PowerUps.Length);
 			transform.position = new Vector3(intRandomSpawn * 5, transform.position.y, transform.position.z);
-			GameObject objPowerUp = (GameObject)Instantiate(PowerUps[intRandomPowerUp], transform.position, Quaternion.identity);
+			Instantiate(PowerUps[intRandomPowerUp], transform.position, Quaternion.identity);
 		}
 	}
 	
@@ -36,7 +36,7 @@ public class BPowerUps : MonoBehaviour
 			int intRandomSpawn = Random.Range(-1, 2);
 			int intRandomPowerUp = Random.Range(0, PowerUps.Length);
 			transform.position = new Vector3(intRandomSpawn * 5, transform.position.y, transform.position.z);
-			GameObject objPowerUp = (GameObject)Instantiate(PowerUps[intRandomPowerUp], transform.position, Quaternion.identity);
+			Instantiate(PowerUps[intRandomPowerUp], transform.position, Quaternion.identity);
 			
 			//Sound
 			if(PlayerPrefs.GetInt("Sound") == 1 || !PlayerPrefs.HasKey("Sound"))
