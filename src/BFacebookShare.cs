@@ -170,17 +170,13 @@ public class BFacebookShare : MonoBehaviour
     private string GetScreenshotIDFromFacebook(string strJSON)
     {
         IDictionary objJSONData = (IDictionary)Facebook.MiniJSON.Json.Deserialize(strJSON);
-        string strScreenshotImageID = objJSONData["id"].ToString();
-
-        return strScreenshotImageID;
+        return objJSONData["id"].ToString();
     }
 
     private string GetScreenshotURLFromFacebook(string strJSON)
     {
         IDictionary objJSONData = (IDictionary)Facebook.MiniJSON.Json.Deserialize(strJSON);
-        string strScreenShotURL = objJSONData["source"].ToString();
-
-        return strScreenShotURL;
+        return objJSONData["source"].ToString();
     }
 
     private void FacebookScreenshotCallback(FBResult objFacebookResult)
