@@ -15,12 +15,12 @@ public class BAudio : MonoBehaviour
 			switch(intLevel)
 			{
 			case 1: //TitleScene
-				GetComponent<AudioSource>().audio.clip = TitleScene;
+				GetComponent<AudioSource>().clip = TitleScene;
 				GetComponent<AudioSource>().Play();
 				break;
 				
 			case 2: //LevelScene
-				GetComponent<AudioSource>().audio.clip = LevelScene;
+				GetComponent<AudioSource>().clip = LevelScene;
 				GetComponent<AudioSource>().Play();
 				break;
 			}
